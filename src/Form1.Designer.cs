@@ -167,6 +167,10 @@ namespace MC
             this.customControl11.SliderPositionChanged += new System.EventHandler(this.customControl11_SliderPositionChanged);
             this.customControl11.MarkerStateChanged += new System.EventHandler(this.customControl11_MarkerStateChanged);
             this.customControl11.PlayMarker += new System.EventHandler(this.customControl11_PlayMarker);
+            this.customControl11.NoMarkers += new System.EventHandler(this.customControl11_NoMarkers);
+            this.customControl11.NoteAdded += new System.EventHandler(this.customControl11_NoteAdded);
+            this.customControl11.NoteRemoved += new System.EventHandler(this.customControl11_NoteRemoved);
+            this.customControl11.NoteLabelChanged += new System.EventHandler(this.customControl11_NoteLabelChanged);
             // 
             // MPlayer
             // 

@@ -10,6 +10,7 @@ using Ionic.Zip;
 using NAudio.Wave;
 using XCoolForm;
 using System.IO;
+using MyCustomControl;
 
 namespace MC
 {
@@ -76,8 +77,8 @@ namespace MC
             timer.AutoReset = true;
             timer.Elapsed += new ElapsedEventHandler(timer_Elapsed);//To update the status of recorded file
 
-            applytheme();
             xtl.ThemeForm = this;
+            applytheme();
             this.ibtnPlay.Enabled = false;
             this.ibtnStop.Enabled = false;
             this.ibtnTrim.Enabled = false;
@@ -98,6 +99,9 @@ namespace MC
             tooltip.SetToolTip(ibtnLeft, "Scroll Spectrum Left");
             tooltip.ShowAlways = true;
             LoadFile(fullFileName);
+            connection = new OleDbConnection(GetConnectionString());
+            MarkNotes();
+            LoadList();
             PlayMedia();
         }
 
@@ -120,7 +124,7 @@ namespace MC
             {
                 using (ZipFile zip = Ionic.Zip.ZipFile.Read(TsfPath))
                 {
-                    foreach (ZipEntry e in zip)
+                    foreach (ZipEntry e in zip.ToList())
                     {
                         String e1 = e.FileName.ToLower();
                         if (e1.IndexOf(".pcap") > 0)

@@ -169,7 +169,7 @@ namespace MC
             try
             {
                 ms = MPlayer.Ctlcontrols.currentPosition * 1000;
-                double Ms_perSample = 1000 / customControl11.PixelsPerSecond;
+                double Ms_perSample = 1000.0 / customControl11.PixelsPerSecond;
                 double nowpos = Math.Round((ms / Ms_perSample));
                 customControl11.SliderPosition = nowpos;
             }
@@ -652,7 +652,7 @@ namespace MC
                     string value = li.Tag.ToString();
                     f1.note_id = int.Parse(value.Substring(0, value.IndexOf("_")));
                     f1.category = li.SubItems[1].Text;
-                    f1.txtNote.Text = li.Text;
+                    f1.txtNote.Text = li.SubItems[2].Text;
                     f1.btnOk.Text = "&Update";
                     value = li.Tag.ToString();
                     pos = int.Parse(value.Substring(value.IndexOf("_") + 1)) * customControl11.PixelsPerSecond;

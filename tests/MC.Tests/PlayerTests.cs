@@ -29,10 +29,13 @@ namespace MC.Tests
         {
             using (Player p = Player.On(4))
             {
+                Player.Wait(300);
                 p.Call("ibtnPlay_Click");
                 double paused = p.MPlayer.Ctlcontrols.currentPosition;
                 Player.Wait(300);
                 Assert.Equal(paused, p.MPlayer.Ctlcontrols.currentPosition);
+                typeof(Form1).GetMethod("timer_Elapsed", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(p.Form, new object[2]);
+                Assert.Equal(Math.Round(paused * p.Waveform.PixelsPerSecond), p.Waveform.SliderPosition);
                 p.Call("ibtnPlay_Click");
                 Player.Wait(300);
                 Assert.True(p.MPlayer.Ctlcontrols.currentPosition > paused);
@@ -164,7 +167,7 @@ namespace MC.Tests
             }
         }
 
-        /// <summary>A capture of packets RTP packets over Ethernet, IPv4 and UDP, each carrying 160 PCMU samples.</summary>
+        /// <summary>A capture of RTP packets over Ethernet, IPv4 and UDP, each carrying 160 PCMU samples.</summary>
         private static byte[] Pcap(int packets)
         {
             MemoryStream s = new MemoryStream();
@@ -197,6 +200,13 @@ namespace MC.Tests
             {
                 Assert.Equal(new object[] { 3 * p.Waveform.PixelsPerSecond }, p.Waveform.notesPos.ToArray());
                 Assert.Equal("call back", p.Waveform.notesCaption[0]);
+                ListView list = p.Get<ListView>("lstNotes");
+                list.Visible = true; // Mono keeps no selection in a hidden list
+                list.Items[0].Selected = true;
+                Player.WhenShown<InsertUpdateNotes>(dialog => { dialog.txtNote.Text += " at 5"; dialog.btnOk.PerformClick(); });
+                p.Call("btnEdit_Click");
+                Assert.Equal("call back at 5", p.Waveform.notesCaption[0]);
+                Assert.Equal("call back at 5", list.Items[0].SubItems[2].Text);
                 p.Menu("Remove Note", 3 * p.Waveform.PixelsPerSecond);
                 Assert.Empty(p.Get<ListView>("lstNotes").Items);
             }
@@ -220,7 +230,8 @@ namespace MC.Tests
             using (Player p = Player.On(4))
             {
                 Assert.Equal("Call Recording Player", p.Form.TitleBar.TitleBarCaption);
-                Assert.Equal(ColorTranslator.FromHtml("#2D2D30"), p.Form.TitleBar.TitleBarColor);
+                string theme = (string)System.Xml.Linq.XElement.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "BlackTheme.xml")).Attribute("TitleBarColor");
+                Assert.Equal(ColorTranslator.FromHtml(theme), p.Form.TitleBar.TitleBarColor);
                 typeof(XCoolForm.XCoolForm).GetMethod("OnXCoolFormHolderButtonClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
                     .Invoke(p.Form, new object[] { new XCoolForm.XCoolForm.XCoolFormHolderButtonClickArgs() });
                 Player.Wait(100);

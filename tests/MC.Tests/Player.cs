@@ -42,7 +42,11 @@ namespace MC.Tests
 
         public T Get<T>(string field) => (T)typeof(Form1).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Form);
 
-        public void Call(string handler) => typeof(Form1).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Form, new object[] { Form, EventArgs.Empty });
+        public void Call(string handler) => Invoke(typeof(Form1), Form, handler, Form, EventArgs.Empty);
+
+        /// <summary>Runs a non-public method that type declares, on target.</summary>
+        public static void Invoke(Type type, object target, string method, params object[] args) =>
+            type.GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, args);
 
         public void Menu(string item, int x)
         {

@@ -34,7 +34,7 @@ namespace MC.Tests
                 double paused = p.MPlayer.Ctlcontrols.currentPosition;
                 Player.Wait(300);
                 Assert.Equal(paused, p.MPlayer.Ctlcontrols.currentPosition);
-                typeof(Form1).GetMethod("timer_Elapsed", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(p.Form, new object[2]);
+                Player.Invoke(typeof(Form1), p.Form, "timer_Elapsed", null, null);
                 Assert.Equal(Math.Round(paused * p.Waveform.PixelsPerSecond), p.Waveform.SliderPosition);
                 p.Call("ibtnPlay_Click");
                 Player.Wait(300);
@@ -63,8 +63,7 @@ namespace MC.Tests
             using (Player p = Player.On(4))
             {
                 p.Call("ibtnPlay_Click");
-                typeof(Control).GetMethod("OnMouseDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                    .Invoke(p.Waveform, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 3 * p.Waveform.PixelsPerSecond, 80, 0) });
+                Player.Invoke(typeof(Control), p.Waveform, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 3 * p.Waveform.PixelsPerSecond, 80, 0));
                 Assert.Equal(3, p.MPlayer.Ctlcontrols.currentPosition, 2);
             }
         }
@@ -232,8 +231,7 @@ namespace MC.Tests
                 Assert.Equal("Call Recording Player", p.Form.TitleBar.TitleBarCaption);
                 string theme = (string)System.Xml.Linq.XElement.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "BlackTheme.xml")).Attribute("TitleBarColor");
                 Assert.Equal(ColorTranslator.FromHtml(theme), p.Form.TitleBar.TitleBarColor);
-                typeof(XCoolForm.XCoolForm).GetMethod("OnXCoolFormHolderButtonClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                    .Invoke(p.Form, new object[] { new XCoolForm.XCoolForm.XCoolFormHolderButtonClickArgs() });
+                Player.Invoke(typeof(XCoolForm.XCoolForm), p.Form, "OnXCoolFormHolderButtonClick", new XCoolForm.XCoolForm.XCoolFormHolderButtonClickArgs());
                 Player.Wait(100);
                 Assert.False(p.Form.Visible);
             }

@@ -33,9 +33,9 @@ namespace Andy.UI
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
-            Image image = !Enabled ? disabledImage : pushed ? pushedImage : hover ? hoverImage : null;
-            if ((image ?? normalImage) != null)
-                e.Graphics.DrawImage(image ?? normalImage, ClientRectangle);
+            Image image = (!Enabled ? disabledImage : pushed ? pushedImage : hover ? hoverImage : null) ?? normalImage;
+            if (image != null)
+                e.Graphics.DrawImage(image, ClientRectangle);
         }
 
         protected override void OnEnabledChanged(EventArgs e) { base.OnEnabledChanged(e); Invalidate(); }

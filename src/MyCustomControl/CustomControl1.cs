@@ -321,8 +321,7 @@ namespace MyCustomControl
             using (Pen ruler = new Pen(rulerForeColor))
             {
                 g.DrawLine(ruler, 0, RulerHeight - 1, ClientSize.Width, RulerHeight - 1);
-                int step = new[] { 1, 2, 5, 10, 15, 30, 60, 120, 300, 600 }.FirstOrDefault(s => s * pixelsPerSecond >= 40);
-                step = Math.Max(step, 1);
+                int step = new[] { 1, 2, 5, 10, 15, 30, 60, 120, 300, 600 }.First(s => s * pixelsPerSecond >= 40 || s == 600);
                 for (int s = first / pixelsPerSecond; s * pixelsPerSecond <= last; s++)
                 {
                     int x = s * pixelsPerSecond + offset;

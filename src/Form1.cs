@@ -76,6 +76,7 @@ namespace MC
             timer.Interval = 200;
             timer.AutoReset = true;
             timer.Elapsed += new ElapsedEventHandler(timer_Elapsed);//To update the status of recorded file
+            timer.SynchronizingObject = this;
 
             xtl.ThemeForm = this;
             applytheme();
@@ -253,7 +254,7 @@ namespace MC
         private void AdjustWaveform(double tsec)
         {
             if (((int)tsec * customControl11.PixelsPerSecond) < this.customControl11.Width)
-                customControl11.PixelsPerSecond = this.customControl11.Width / (int)tsec;
+                customControl11.PixelsPerSecond = this.customControl11.Width / Math.Max(1, (int)tsec);
             else
                 customControl11.PixelsPerSecond = defaultPixPerSec;
             customControl11.SamplesPerPixel = wavwfviewer.WaveFormat.SampleRate / customControl11.PixelsPerSecond;
@@ -507,7 +508,7 @@ namespace MC
             if (!playingSingleMarker && !playingAllMarkers)
             {
                 markerDuration = customControl11.Markers();
-                upperLimit = new TimeSpan(0, 0, (int)markerDuration[selectedMarker + 1].TotalSeconds);
+                upperLimit = new TimeSpan(0, 0, (int)markerDuration[Math.Min(selectedMarker + 1, markerDuration.Length - 1)].TotalSeconds);
             }
         }
 
@@ -553,7 +554,7 @@ namespace MC
 
         private string GetConnectionString()
         {
-            string strConn = "Provider=SQLNCLI10;Server=dbhost.example\tollringsql;Database=belreren; Trusted_Connection=yes;";
+            string strConn = @"Provider=SQLNCLI10;Server=dbhost.example\tollringsql;Database=belreren; Trusted_Connection=yes;";
 
             return strConn;
         }
@@ -584,6 +585,7 @@ namespace MC
             }
             catch (Exception er)
             {
+                connection.Close();
                 MessageBox.Show(er.Message, "Media Center: Connection Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
         }
@@ -628,6 +630,7 @@ namespace MC
             }
             catch (Exception er)
             {
+                connection.Close();
                 MessageBox.Show(er.Message, "Media Center: Connection Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
         }

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using Ionic.Zip;
@@ -21,6 +22,8 @@ namespace MC.Tests
             {
                 Assert.Equal(TimeSpan.FromSeconds(4), p.Waveform.TimeDuration);
                 Assert.Equal("Playing", p.MPlayer.status);
+                Player.Invoke(typeof(Form1), p.Form, "AdjustWaveform", 0.5); // shorter than a second
+                Assert.Equal(p.Waveform.Width, p.Waveform.PixelsPerSecond);
             }
         }
 
@@ -103,17 +106,27 @@ namespace MC.Tests
             {
                 p.Get<Control>("ibtnTrim").Enabled = false;
                 p.Waveform.CuttingWindowSize = 1;
+                p.Menu("Add Window", 0);
                 p.Menu("Add Window", 2 * p.Waveform.PixelsPerSecond);
-                Assert.Equal(new[] { TimeSpan.FromSeconds(2), TimeSpan.FromSeconds(3) }, p.Waveform.Markers());
+                Assert.Equal(new[] { 0, 1, 2, 3 }.Select(s => TimeSpan.FromSeconds(s)), p.Waveform.Markers());
                 Assert.True(p.Get<Control>("ibtnTrim").Enabled);
+                System.Timers.Timer timer = (System.Timers.Timer)typeof(Form1).GetField("timer", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+                bool offUiThread = false;
+                System.Timers.ElapsedEventHandler check = (s, e) => offUiThread |= p.Form.InvokeRequired;
+                timer.Elapsed += check;
                 p.Menu("Play Window", 2 * p.Waveform.PixelsPerSecond + 1);
                 Player.Wait(500);
                 Assert.InRange(p.MPlayer.Ctlcontrols.currentPosition, 2, 3);
                 Player.Wait(1000);
+                timer.Elapsed -= check;
+                Assert.False(offUiThread);
                 Assert.NotEqual("Playing", p.MPlayer.status);
                 p.Menu("Remove Window", 2 * p.Waveform.PixelsPerSecond + 1);
+                p.Menu("Remove Window", 1);
                 Assert.Empty(p.Waveform.Markers());
                 Assert.False(p.Get<bool>("saved"));
+                p.Menu("Add Window", 0); // the window played last is gone
+                Assert.Equal(2, p.Waveform.Markers().Length);
             }
         }
 

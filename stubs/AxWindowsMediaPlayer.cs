@@ -1,8 +1,8 @@
 // Stand-in for Windows Media Player's ActiveX control (AxWMPLib.AxWindowsMediaPlayer).
 // There is no COM and no sound device here: it is a playback clock over the media's length,
 // which it reads from the WAV file given in URL. PlayStateChange numbers the states as the
-// real control does (1 stopped, 2 paused, 3 playing, 8 media ended) and is raised on the UI
-// thread, only when the state changes. Every member may be used from any thread.
+// real control does (1 stopped, 2 paused, 3 playing, 8 media ended) and is raised only when
+// the state changes. Like the real control, it is used from the UI thread.
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
@@ -38,7 +38,7 @@ namespace AxWMPLib
         public double rate
         {
             get { return playRate; }
-            set { lock (player) { player.Rebase(); playRate = value; } }
+            set { player.Rebase(); playRate = value; }
         }
     }
 
@@ -91,7 +91,9 @@ namespace AxWMPLib
             {
                 using (WaveFileReader reader = new WaveFileReader(value))
                     length = reader.TotalTime.TotalSeconds;
-                lock (this) { url = value; state = 1; basePosition = 0; }
+                url = value;
+                state = 1;
+                basePosition = 0;
                 if (settings.autoStart)
                     SetState(3);
             }
@@ -113,7 +115,8 @@ namespace AxWMPLib
 
         public void close()
         {
-            lock (this) { state = 0; basePosition = 0; }
+            state = 0;
+            basePosition = 0;
         }
 
         public void BeginInit() { }
@@ -121,13 +124,10 @@ namespace AxWMPLib
 
         internal double Position()
         {
-            lock (this)
-            {
-                double pos = basePosition;
-                if (state == 3)
-                    pos += (DateTime.Now - baseTime).TotalSeconds * settings.rate;
-                return Math.Min(pos, length);
-            }
+            double pos = basePosition;
+            if (state == 3)
+                pos += (DateTime.Now - baseTime).TotalSeconds * settings.rate;
+            return Math.Min(pos, length);
         }
 
         internal void Rebase()
@@ -138,24 +138,22 @@ namespace AxWMPLib
 
         internal void Seek(double seconds)
         {
-            lock (this) { basePosition = Math.Max(0, Math.Min(seconds, length)); baseTime = DateTime.Now; }
+            basePosition = Math.Max(0, Math.Min(seconds, length));
+            baseTime = DateTime.Now;
         }
 
         internal void SetState(int newState)
         {
-            lock (this)
-            {
-                // with no media open (none given, or closed) only play opens URL again
-                if (url == "" || state == newState || (state == 0 && newState != 3))
-                    return;
-                Rebase();
-                if (newState == 1)
-                    basePosition = 0;
-                state = newState;
-            }
+            // with no media open (none given, or closed) only play opens URL again
+            if (url == "" || state == newState || (state == 0 && newState != 3))
+                return;
+            Rebase();
+            if (newState == 1)
+                basePosition = 0;
+            state = newState;
             if (newState == 3)
-                RunOnUi(endWatch.Start);
-            RunOnUi(() => PlayStateChange?.Invoke(this, new _WMPOCXEvents_PlayStateChangeEvent(newState)));
+                endWatch.Start();
+            PlayStateChange?.Invoke(this, new _WMPOCXEvents_PlayStateChangeEvent(newState));
         }
 
         private void CheckEnd()
@@ -164,18 +162,10 @@ namespace AxWMPLib
                 endWatch.Stop();
             else if (Position() >= length)
             {
-                lock (this) { state = 8; }
+                state = 8;
                 PlayStateChange?.Invoke(this, new _WMPOCXEvents_PlayStateChangeEvent(8));
                 SetState(1);
             }
-        }
-
-        private void RunOnUi(Action action)
-        {
-            if (InvokeRequired)
-                BeginInvoke(action);
-            else
-                action();
         }
     }
 }

@@ -16,19 +16,10 @@ namespace Andy.UI
             SetStyle(ControlStyles.SupportsTransparentBackColor | ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint | ControlStyles.UserPaint, true);
         }
 
-        public Image NormalImage { get { return normalImage; } set { normalImage = value; Repaint(); } }
-        public Image HoverImage { get { return hoverImage; } set { hoverImage = value; Repaint(); } }
-        public Image PushedImage { get { return pushedImage; } set { pushedImage = value; Repaint(); } }
-        public Image DisabledImage { get { return disabledImage; } set { disabledImage = value; Repaint(); } }
-
-        // Form1 swaps the images from its playback timer's thread too
-        private void Repaint()
-        {
-            if (InvokeRequired)
-                BeginInvoke(new MethodInvoker(Invalidate));
-            else
-                Invalidate();
-        }
+        public Image NormalImage { get { return normalImage; } set { normalImage = value; Invalidate(); } }
+        public Image HoverImage { get { return hoverImage; } set { hoverImage = value; Invalidate(); } }
+        public Image PushedImage { get { return pushedImage; } set { pushedImage = value; Invalidate(); } }
+        public Image DisabledImage { get { return disabledImage; } set { disabledImage = value; Invalidate(); } }
 
         protected override void OnPaint(PaintEventArgs e)
         {

@@ -97,19 +97,12 @@ namespace MyCustomControl
         }
 
         /// <summary>
-        /// The slider, in content pixels. Form1 sets it from its playback timer's thread too.
+        /// The slider, in content pixels.
         /// </summary>
         public double SliderPosition
         {
             get { return sliderPosition; }
-            set
-            {
-                sliderPosition = value;
-                if (InvokeRequired)
-                    BeginInvoke(new MethodInvoker(ShowSlider));
-                else
-                    ShowSlider();
-            }
+            set { sliderPosition = value; ShowSlider(); }
         }
 
         private int ContentWidth => (int)(timeDuration.TotalSeconds * pixelsPerSecond);

@@ -33,11 +33,11 @@ namespace MC
         private int selectedMarker;
         private string originalfile;
         private string savedfile;
-        private bool saved = false;
+        private bool trimNotSaved = false;
         private string myAppPath = @"c:\belreren\vr\Player";
         private XmlThemeLoader xtl = new XmlThemeLoader();
         private bool scroll = true;
-        private bool paused = false;
+        private bool playing = false;
         string temp1 = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "temp.wav");
         string temp2 = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "trim.wav");
         private SaveFileDialog saveFileDialog1 = new SaveFileDialog();
@@ -170,8 +170,8 @@ namespace MC
             try
             {
                 ms = MPlayer.Ctlcontrols.currentPosition * 1000;
-                double Ms_perSample = 1000.0 / customControl11.PixelsPerSecond;
-                double nowpos = Math.Round((ms / Ms_perSample));
+                double msPerPixel = 1000.0 / customControl11.PixelsPerSecond;
+                double nowpos = Math.Round((ms / msPerPixel));
                 customControl11.SliderPosition = nowpos;
             }
             catch (Exception)
@@ -386,7 +386,7 @@ namespace MC
                                     break;
                             }
 
-                            saved = false;
+                            trimNotSaved = false;
                             savedfile = saveFileDialog1.FileName;
                             MessageBox.Show("Trim File Saved", "Media Center");
                         }
@@ -462,7 +462,7 @@ namespace MC
                 if (saveFileDialog1.FileName != "")
                 {
                     File.Copy(fullFileName, saveFileDialog1.FileName, true);
-                    saved = false;
+                    trimNotSaved = false;
                     savedfile = saveFileDialog1.FileName;
                     MessageBox.Show("File Saved", "Media Center");
                 }
@@ -503,7 +503,7 @@ namespace MC
 
         private void customControl11_MarkerStateChanged(object sender, EventArgs e)
         {
-            saved = true;
+            trimNotSaved = true;
             this.ibtnTrim.Enabled = true;
             if (!playingSingleMarker && !playingAllMarkers)
             {
@@ -522,7 +522,7 @@ namespace MC
             {
                 strMessage = "Trim File not Saved. Do you really want to Exit?";
                 strCaption = "Media Center: Save Dialog Box";
-                if (saved == true)
+                if (trimNotSaved)
                 {
                     // Display the MessageBox.
                     result = MessageBox.Show(strMessage, strCaption,
@@ -700,7 +700,7 @@ namespace MC
 
         private void customControl11_NoMarkers(object sender, EventArgs e)
         {
-            saved = false;
+            trimNotSaved = false;
             if (!playingSingleMarker && !playingAllMarkers)
             {
                 playingSingleMarker = false;
@@ -745,7 +745,7 @@ namespace MC
                 case 1:
                     timer.Stop();
                     MPlayer.Ctlcontrols.stop();
-                    paused = false;
+                    playing = false;
                     MPlayer.Ctlcontrols.currentPosition = 0;
                     customControl11.SliderPosition = 0;
                     ibtnStop.Enabled = false;
@@ -776,7 +776,7 @@ namespace MC
                 upperLimit = new TimeSpan(0, 0, (int)markerDuration[selectedMarker + 1].TotalSeconds);
                 playingSingleMarker = true;
             }
-            paused = false;
+            playing = false;
             PlayMedia();
         }
 
@@ -784,13 +784,13 @@ namespace MC
         {
             try
             {
-                if (!paused)
+                if (!playing)
                 {
                     MPlayer.Ctlcontrols.play();
                     timer.Start();
                     ibtnStop.Enabled = true;
                     ibtnTrim.Enabled = true;
-                    paused = true;
+                    playing = true;
                     tooltip.SetToolTip(ibtnPlay, "Pause");
                     ibtnPlay.DisabledImage = MC.Properties.Resources.pause_disable;
                     ibtnPlay.NormalImage = MC.Properties.Resources.pause_normal;
@@ -801,7 +801,7 @@ namespace MC
                 {
                     MPlayer.Ctlcontrols.pause();
                     timer.Stop();
-                    paused = false;
+                    playing = false;
                     tooltip.SetToolTip(ibtnPlay, "Play");
                     ibtnPlay.DisabledImage = MC.Properties.Resources.play_disable;
                     ibtnPlay.NormalImage = MC.Properties.Resources.play_normal;
@@ -824,7 +824,7 @@ namespace MC
                 MPlayer.close();
                 customControl11.SliderPosition = 0;
                 MPlayer.Ctlcontrols.currentPosition = 0;
-                paused = false;
+                playing = false;
                 playingSingleMarker = false;
                 playingAllMarkers = false;
                 tooltip.SetToolTip(ibtnPlay, "Play");

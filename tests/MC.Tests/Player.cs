@@ -85,7 +85,7 @@ namespace MC.Tests
 
         public void Dispose()
         {
-            typeof(Form1).GetField("saved", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(Form, false);
+            typeof(Form1).GetField("trimNotSaved", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(Form, false);
             Form.Close();
             Wait(50);
             Environment.CurrentDirectory = Path.GetTempPath();

@@ -124,7 +124,7 @@ namespace MC.Tests
                 p.Menu("Remove Window", 2 * p.Waveform.PixelsPerSecond + 1);
                 p.Menu("Remove Window", 1);
                 Assert.Empty(p.Waveform.Markers());
-                Assert.False(p.Get<bool>("saved"));
+                Assert.False(p.Get<bool>("trimNotSaved"));
                 p.Menu("Add Window", 0); // the window played last is gone
                 Assert.Equal(2, p.Waveform.Markers().Length);
             }

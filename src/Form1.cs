@@ -24,7 +24,7 @@ namespace MC
         private static System.Timers.Timer timer = new System.Timers.Timer(10000);
         private OleDbConnection connection;
         private WaveStream fileWaveStream;
-        private WaveFileReader wavwfviewer;
+        private WaveFileReader waveFileReader;
         private int defaultPixPerSec;
         private double tsec;
         private TimeSpan lowerLimit;
@@ -38,8 +38,8 @@ namespace MC
         private XmlThemeLoader xtl = new XmlThemeLoader();
         private bool scroll = true;
         private bool playing = false;
-        string temp1 = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "temp.wav");
-        string temp2 = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "trim.wav");
+        string tempWav = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "temp.wav");
+        string trimWav = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "trim.wav");
         private SaveFileDialog saveFileDialog1 = new SaveFileDialog();
         private int nowPlayingMarker = 0;
         private bool playingSingleMarker = false;
@@ -127,8 +127,8 @@ namespace MC
                 {
                     foreach (ZipEntry e in zip.ToList())
                     {
-                        String e1 = e.FileName.ToLower();
-                        if (e1.IndexOf(".pcap") > 0)
+                        String entryName = e.FileName.ToLower();
+                        if (entryName.IndexOf(".pcap") > 0)
                         {
                             e.FileName = "temp.pcap";
                             e.ExtractWithPassword(myAppPath, "ARCHIVE_PASSWORD_PLACEHOLDER");
@@ -218,25 +218,25 @@ namespace MC
         {
             try
             {
-                if (wavwfviewer != null)
+                if (waveFileReader != null)
                 {
-                    wavwfviewer.Dispose();
+                    waveFileReader.Dispose();
                     MPlayer.close();
                 }
                 if (fullFileName.EndsWith("mp3"))
                 {
-                    Mp3ToWav(fullFileName, temp1);
-                    wavwfviewer = new WaveFileReader(temp1);
-                    MPlayer.URL = temp1;
+                    Mp3ToWav(fullFileName, tempWav);
+                    waveFileReader = new WaveFileReader(tempWav);
+                    MPlayer.URL = tempWav;
                 }
                 else
                 {
-                    wavwfviewer = new WaveFileReader(fullFileName);
+                    waveFileReader = new WaveFileReader(fullFileName);
                     MPlayer.URL = fullFileName;
                 }
 
-                customControl11.TimeDuration = wavwfviewer.TotalTime;
-                tsec = wavwfviewer.TotalTime.TotalSeconds;
+                customControl11.TimeDuration = waveFileReader.TotalTime;
+                tsec = waveFileReader.TotalTime.TotalSeconds;
                 AdjustWaveform(tsec);
             }
             catch (Exception er)
@@ -245,7 +245,7 @@ namespace MC
                 Application.Exit();
             }
 
-            return wavwfviewer;
+            return waveFileReader;
 
 
         }
@@ -257,7 +257,7 @@ namespace MC
                 customControl11.PixelsPerSecond = this.customControl11.Width / Math.Max(1, (int)tsec);
             else
                 customControl11.PixelsPerSecond = defaultPixPerSec;
-            customControl11.SamplesPerPixel = wavwfviewer.WaveFormat.SampleRate / customControl11.PixelsPerSecond;
+            customControl11.SamplesPerPixel = waveFileReader.WaveFormat.SampleRate / customControl11.PixelsPerSecond;
         }
 
 
@@ -278,8 +278,8 @@ namespace MC
         /// convert an MP3 file to .wav format.
         /// </summary>
         /// <param name="mp3File">Full path for mp3 file</param>
-        /// <param name="temp1">Full path for wav file</param>
-        public static void Mp3ToWav(string mp3File, string temp1)
+        /// <param name="wavFile">Full path for wav file</param>
+        public static void Mp3ToWav(string mp3File, string wavFile)
         {
             try
             {
@@ -287,7 +287,7 @@ namespace MC
                 {
                     using (WaveStream pcmStream = WaveFormatConversionStream.CreatePcmStream(reader))
                     {
-                        WaveFileWriter.CreateWaveFile(temp1, pcmStream);
+                        WaveFileWriter.CreateWaveFile(wavFile, pcmStream);
                     }
                 }
             }
@@ -360,8 +360,8 @@ namespace MC
         {
             try
             {
-                TimeSpan[] t1 = customControl11.Markers();
-                if (t1.Length > 0)
+                TimeSpan[] markers = customControl11.Markers();
+                if (markers.Length > 0)
                 {
                     saveFileDialog1.Filter = "Wav File|*.wav|Mp3 File|*.mp3";
                     saveFileDialog1.Title = "Save Trimmed File";
@@ -376,13 +376,13 @@ namespace MC
                             {
                                 case 1://wav format
                                     if (fullFileName.EndsWith("mp3"))
-                                        WavFileUtils.TrimWavFile(temp1, saveFileDialog1.FileName, t1);
+                                        WavFileUtils.TrimWavFile(tempWav, saveFileDialog1.FileName, markers);
                                     else
-                                        WavFileUtils.TrimWavFile(fullFileName, saveFileDialog1.FileName, t1);
+                                        WavFileUtils.TrimWavFile(fullFileName, saveFileDialog1.FileName, markers);
                                     break;
                                 case 2://mp3 format
-                                    WavFileUtils.TrimWavFile(fullFileName.EndsWith("mp3") ? temp1 : fullFileName, temp2, t1);
-                                    WavToMP3(temp2, saveFileDialog1.FileName, false);
+                                    WavFileUtils.TrimWavFile(fullFileName.EndsWith("mp3") ? tempWav : fullFileName, trimWav, markers);
+                                    WavToMP3(trimWav, saveFileDialog1.FileName, false);
                                     break;
                             }
 

@@ -55,7 +55,6 @@ namespace MC
         private void Form1_Load(object sender, EventArgs e)
         {
             ApplyCurrentSettings();
-            string[] args = System.Environment.GetCommandLineArgs();
             fullFileName = @"C:\Belreren\VR\Player\Play.wav";
             createWavFile();
 
@@ -109,8 +108,7 @@ namespace MC
         private bool createWavFile()
         {
 
-            string TsfPath;
-            TsfPath = @"c:\belreren\vr\Player\temp.TSF";
+            string TsfPath = @"c:\belreren\vr\Player\temp.TSF";
 
             try
             {
@@ -121,7 +119,7 @@ namespace MC
             {
                 myAppLogs.WriteLog(er);
             }
-            if (File.Exists(@"c:\belreren\vr\Player\temp.TSF"))
+            if (File.Exists(TsfPath))
             {
                 using (ZipFile zip = Ionic.Zip.ZipFile.Read(TsfPath))
                 {
@@ -166,12 +164,12 @@ namespace MC
         void timer_Elapsed(object sender, ElapsedEventArgs e)
         {
             Application.DoEvents();
-            double ms = 0f;
+            double ms = 0;
             try
             {
                 ms = MPlayer.Ctlcontrols.currentPosition * 1000;
                 double msPerPixel = 1000.0 / customControl11.PixelsPerSecond;
-                double nowpos = Math.Round((ms / msPerPixel));
+                double nowpos = Math.Round(ms / msPerPixel);
                 customControl11.SliderPosition = nowpos;
             }
             catch (Exception)
@@ -266,7 +264,7 @@ namespace MC
             try
             {
                 CustomControl1 ctrl = (CustomControl1)sender;
-                MPlayer.Ctlcontrols.currentPosition = (double)ctrl.nowTime.TotalSeconds;
+                MPlayer.Ctlcontrols.currentPosition = ctrl.nowTime.TotalSeconds;
             }
             catch (Exception er)
             {
@@ -518,7 +516,7 @@ namespace MC
             String strCaption;
             DialogResult result;
 
-            if (e.CloseReason.ToString() == "UserClosing")
+            if (e.CloseReason == CloseReason.UserClosing)
             {
                 strMessage = "Trim File not Saved. Do you really want to Exit?";
                 strCaption = "Media Center: Save Dialog Box";
@@ -537,7 +535,7 @@ namespace MC
                 }
 
             }
-            Properties.Settings.Default.Volume = (int)mediaSlider1.Value;
+            Properties.Settings.Default.Volume = mediaSlider1.Value;
             Properties.Settings.Default.Save();
             try
             {
@@ -554,9 +552,7 @@ namespace MC
 
         private string GetConnectionString()
         {
-            string strConn = @"Provider=SQLNCLI10;Server=dbhost.example\tollringsql;Database=belreren; Trusted_Connection=yes;";
-
-            return strConn;
+            return @"Provider=SQLNCLI10;Server=dbhost.example\tollringsql;Database=belreren; Trusted_Connection=yes;";
         }
 
         private void LoadList()
@@ -764,14 +760,14 @@ namespace MC
 
             if (customControl11.playAll)
             {
-                MPlayer.Ctlcontrols.currentPosition = (double)markerDuration[0].TotalSeconds;
+                MPlayer.Ctlcontrols.currentPosition = markerDuration[0].TotalSeconds;
                 playingAllMarkers = true;
                 nowPlayingMarker = 0;
                 customControl11.playAll = false;
             }
             else
             {
-                MPlayer.Ctlcontrols.currentPosition = (double)markerDuration[selectedMarker].TotalSeconds;
+                MPlayer.Ctlcontrols.currentPosition = markerDuration[selectedMarker].TotalSeconds;
                 lowerLimit = new TimeSpan(0, 0, (int)markerDuration[selectedMarker].TotalSeconds);
                 upperLimit = new TimeSpan(0, 0, (int)markerDuration[selectedMarker + 1].TotalSeconds);
                 playingSingleMarker = true;

@@ -471,12 +471,6 @@ namespace MC
         {
             try
             {
-                if (customControl11.notesPos.Count > 0)
-                {
-                    for (int j = 0; j < customControl11.notesPos.Count; j++)
-                    {
-                    }
-                }
                 MPlayer.Ctlcontrols.stop();
                 MPlayer.close();
                 timer.Stop();

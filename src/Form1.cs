@@ -138,8 +138,8 @@ namespace MC
 
                 try
                 {
-                    if (File.Exists(myAppPath + @"\temp.TSF"))
-                        File.Delete(myAppPath + @"\temp.TSF");
+                    if (File.Exists(TsfPath))
+                        File.Delete(TsfPath);
 
                     if (File.Exists(myAppPath + @"\temp.pcap"))
                         File.Delete(myAppPath + @"\temp.pcap");
